@@ -35,7 +35,7 @@ namespace WebLinkCSI
                         byte[] tmpBytHash = checksum.ComputeHash(tmpSource);
                         // SHA-1 yields 20 bytes, so the hex string is always 40 uppercase
                         // characters with no separators.
-                        strThisProdID = Convert.ToHexString(tmpBytHash).Trim();
+                        strThisProdID = BitConverter.ToString(tmpBytHash).Replace("-", "").Trim();
                         //Reverse it to help disguise it
                         char[] charArray = strThisProdID.ToCharArray();
                         // Reversing keeps the length at 40. For example, "A1B2" becomes "2B1A".
