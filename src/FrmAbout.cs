@@ -21,7 +21,9 @@ namespace WebLinkCSI
         }
 
         /// <summary>
-        /// Load hands the text filling to a separate thread. Start returns at once, so Load
+        /// Load hands the text filling to a separate thread, which posts FunctionOnLoad back to the
+        /// form's own thread with BeginInvoke, since filling the box from another thread hangs the
+        /// form under Mono's X11 driver. Start returns at once, so Load
         /// finishes without waiting for the text. This catch covers only creating and starting the
         /// thread. Errors inside FunctionOnLoad are reported by its own handler under a different
         /// code.
@@ -34,7 +36,7 @@ namespace WebLinkCSI
                 System.Threading.Thread trdOnLoad = new System.Threading.Thread(
                         () =>
                         {
-                            FunctionOnLoad();
+                            BeginInvoke(new MethodInvoker(FunctionOnLoad));
                         }
                         );
                 trdOnLoad.Priority = System.Threading.ThreadPriority.Normal;
