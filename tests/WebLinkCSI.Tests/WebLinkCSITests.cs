@@ -101,7 +101,6 @@ namespace WebLinkCSI.Tests
         [Fact]
         public void ToULic_TickedDeclineDeclinesAndCloses()
         {
-            ClsWebLinkCSIMain.blToUAccepted = true;
             FrmToULic frm = ShowLoaded(new FrmToULic(), "[Application Support]");
             ClsWebLinkCSIMain.blToUAccepted = true;
             ((CheckBox)frm.Controls["checkBox1"]).Checked = true;
