@@ -14,6 +14,9 @@ namespace WebLinkCSI.Tests
     public class WebLinkCSITests
     {
         #region "Helpers"
+        //Only the thread that made a form may touch its controls, as on Windows under a debugger
+        static WebLinkCSITests() => Control.CheckForIllegalCrossThreadCalls = true;
+
         //Pump the message loop until blDone holds, for at most ten seconds
         private static void Pump(Func<bool> blDone)
         {
