@@ -23,8 +23,8 @@ namespace WebLinkCSI
         /// <summary>
         /// Load hands the text filling to a separate thread, which posts FunctionOnLoad back to the
         /// form's own thread with BeginInvoke, since only that thread may touch the box: filled from
-        /// another thread, it is drawn garbled or hangs under Mono's X11 driver. Start returns at
-        /// once, so Load
+        /// another thread, it is drawn garbled or hangs under Mono's X11 driver.
+        /// Start returns at once, so Load
         /// finishes without waiting for the text. This catch covers only creating and starting the
         /// thread. Errors inside FunctionOnLoad are reported by its own handler under a different
         /// code.

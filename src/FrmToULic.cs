@@ -16,8 +16,8 @@ namespace WebLinkCSI
     /// Load hands the text filling to a separate thread and returns without waiting for it, so the
     /// form can appear before the agreement text is filled in. That thread posts FunctionOnLoad back
     /// to the form's own thread with BeginInvoke, since only that thread may touch the box: filled
-    /// from another thread, it is drawn garbled or hangs under Mono's X11 driver. This catch only
-    /// covers creating and
+    /// from another thread, it is drawn garbled or hangs under Mono's X11 driver.
+    /// This catch only covers creating and
     /// starting that thread. Errors inside FunctionOnLoad are handled there with exit code 2, so
     /// exit code 1 means the thread could not be started.
     /// </summary>
